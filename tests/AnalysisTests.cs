@@ -46,9 +46,10 @@ namespace Tests
         [Fact]
         public void MurataFutureYearDigitTakesDecadeBefore()
         {
-            int year = DateTime.Now.Year / 10 * 10 + 9;
+            int now = DateTime.Now.Year;
+            int year = now / 10 * 10 + 9;
 
-            if (year > DateTime.Now.Year)
+            if (year > now)
             {
                 year -= 10;
             }
