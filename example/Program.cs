@@ -7,6 +7,12 @@ namespace Example
     {
         public static void Main(string[] args)
         {
+            if (args.Length < 3)
+            {
+                Console.WriteLine("Usage: example BRAND ITEM DATA");
+                return;
+            }
+
             Console.WriteLine(Analysis.AnalysisData(args[0], args[1], args[2]));
         }
     }

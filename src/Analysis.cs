@@ -77,7 +77,7 @@ namespace UAS_特殊解析规则
 
                         _FDate = DateTime.Now;
 
-                        GetDaysOfWeeks(int.Parse("201" + _year), int.Parse(_week), out _FDate);
+                        GetDaysOfWeeks((DateTime.Now.Year - int.Parse(_year)) / 10 * 10 + int.Parse(_year), int.Parse(_week), out _FDate);
 
                         tmp_str = _FDate.ToString("yyyyMMdd");
                     }

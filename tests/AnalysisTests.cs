@@ -14,10 +14,17 @@ namespace Tests
             Assert.Equal(year + "1021", Analysis.AnalysisData("MURATA", "LOTNO", "AB" + year % 10 + "O21"));
         }
 
-        [Fact]
-        public void KecDateCodeGivesFirstDayOfWeek()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(9)]
+        public void KecDateCodeGivesFirstDayOfWeek(int yearsBefore)
         {
-            Assert.Equal("20150531", Analysis.AnalysisData("KEC", "DATECODE", "523"));
+            int year = DateTime.Now.Year - yearsBefore;
+            DateTime first;
+
+            Analysis.GetDaysOfWeeks(year, 23, out first);
+
+            Assert.Equal(first.ToString("yyyyMMdd"), Analysis.AnalysisData("KEC", "DATECODE", year % 10 + "23"));
         }
 
         [Theory]
