@@ -30,7 +30,7 @@ namespace UAS_特殊解析规则
                         _tmpStr = DateTime.Now.Year.ToString().Substring(0, 3);
 
                         _TempNum = int.Parse(_tmpStr + _year);
-                        _Year = int.Parse(DateTime.Now.Year.ToString());
+                        _Year = DateTime.Now.Year;
 
                         if(!(_TempNum <= _Year))
                         {
