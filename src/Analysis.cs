@@ -17,28 +17,28 @@ namespace UAS_特殊解析规则
                         string _month;
                         string _day;
 
-                        string _tmpStr;
+                        string _decade;
 
-                        int _TempNum;
+                        int _decadeYear;
 
-                        int _Year;
+                        int _thisYear;
 
                         _year = Data.Substring(2, 1);
                         _month = Data.Substring(3, 1);
                         _day = Data.Substring(4, 2);
 
-                        _tmpStr = DateTime.Now.Year.ToString().Substring(0, 3);
+                        _decade = DateTime.Now.Year.ToString().Substring(0, 3);
 
-                        _TempNum = int.Parse(_tmpStr + _year);
-                        _Year = DateTime.Now.Year;
+                        _decadeYear = int.Parse(_decade + _year);
+                        _thisYear = DateTime.Now.Year;
 
-                        if(!(_TempNum <= _Year))
+                        if(!(_decadeYear <= _thisYear))
                         {
-                            _year = (int.Parse(_tmpStr) - 1) + _year;
+                            _year = (int.Parse(_decade) - 1) + _year;
                         }
                         else
                         {
-                            _year = _TempNum.ToString();
+                            _year = _decadeYear.ToString();
                         }
 
                         switch(_month)
